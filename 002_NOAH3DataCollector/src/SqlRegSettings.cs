@@ -1,0 +1,70 @@
+using Microsoft.Win32;
+using System.Collections;
+using System.Data.SqlTypes;
+
+namespace NOAH3DataCollector
+{
+    public sealed class SqlRegSettings
+    {
+        public enum LoginModes
+        {
+            /// <summary>
+            /// The numbers are fixed at 1 and 2, so compare by number rather than by name.
+            /// </summary>
+            NtAuthentication = 1,
+            MixedAuthentication = 2
+        }
+        /// <summary>
+        /// These are the value names looked up under a server instance's registry key; the order
+        /// here is the order they are listed in.
+        /// </summary>
+        private static readonly string[] REGISTRY_VALUES = new string[]
+		{
+			"SqlProgramDir",
+			"Platform",
+			"SpecialVersion",
+			"CurrentVersion",
+			"LoginMode",
+			"SqlPath",
+			"GameVersion",
+			"BackupDir",
+			"ErrorLogSize",
+			"DefaultData",
+			"DefaultLog",
+			"SqlProgramDir",
+			"clientDir",
+			"SqlGroup",
+			"SQLDataRoot"
+		};
+        /// <summary>
+        /// The private constructor keeps callers from creating instances, so every member is
+        /// reached through the type.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private SqlRegSettings()
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static IEnumerable GetSqlRegSettings(SqlString argument)
+        {
+            return null;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static void GetInstanceRootKey(string instanceName, out RegistryKey instanceRoot, ref Hashtable registryValues)
+        {
+            // C# requires an out parameter to be assigned on every return path.
+            instanceRoot = null;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static void FillRegistryRow(object obj, out string registryValueName, out string registryValue)
+        {
+            registryValueName = null;
+            registryValue = null;
+        }
+
+        
+    }
+}
