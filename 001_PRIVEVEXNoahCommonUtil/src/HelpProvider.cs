@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Input;
-using PRIVEVEX.Noah.CommonUtil.Properties;
 using log4net;
 using System.Runtime.CompilerServices;
 
@@ -26,23 +25,26 @@ namespace PRIVEVEX.Noah.CommonUtil
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void CanExecute(object sender, CanExecuteRoutedEventArgs e)
 		{
+			e.CanExecute = GetTopicID((DependencyObject)sender) != default(HelpTextID);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void Executed(object sender, ExecutedRoutedEventArgs e)
 		{
+			Text.LoadHelpText(GetTopicID((DependencyObject)sender));
 		}
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static HelpTextID GetTopicID(DependencyObject obj)
         {
-            return default(HelpTextID);
+            return (HelpTextID)obj.GetValue(TopicIDProperty);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void SetTopicID(DependencyObject obj, HelpTextID value)
         {
+            obj.SetValue(TopicIDProperty, value);
         }
 	}
 

@@ -1,8 +1,11 @@
 using System;
+using System.Globalization;
+using System.IO;
 using System.Runtime.CompilerServices;
 using System.Security.Policy;
 using System.Windows;
 using System.Windows.Controls;
+using WPFLocalizeExtension.Engine;
 using WPFLocalizeExtension.Extensions;
 using System.Windows.Forms;
 
@@ -24,19 +27,30 @@ namespace PRIVEVEX.Noah.CommonUtil
         [MethodImpl(MethodImplOptions.NoInlining)]
 		public static int SetLanguage(int Language)
 		{
+			try
+			{
+				LocalizeDictionary.Instance.Culture = CultureInfo.GetCultureInfo(Language);
+			}
+			catch (CultureNotFoundException)
+			{
+				return (1);
+			}
 			return (0);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static int GetLanguage()
 		{
-            return (0);
+            return (LocalizeDictionary.Instance.Culture.LCID);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string Get(string ResNameResID)
 		{
-            return null;
+            string text;
+            _locText.Key = ResourceName.Replace('.', ':') + ":" + ResNameResID;
+            _locText.ResolveLocalizedValue(out text);
+            return text;
 		}
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -46,6 +60,16 @@ namespace PRIVEVEX.Noah.CommonUtil
             Titel = string.Empty;
             Msg = string.Empty;
 
+            string entry;
+            _locText.Key = ErrorMessagesRes.Replace('.', ':') + ":" + ResID;
+            if (!_locText.ResolveLocalizedValue(out entry))
+            {
+                return (false);
+            }
+            string[] parts = entry.Split('|');
+            ErrorID = int.Parse(parts[0]);
+            Titel = parts[1];
+            Msg = parts[2];
             return (true);
         }
 
@@ -55,6 +79,8 @@ namespace PRIVEVEX.Noah.CommonUtil
             ErrorID = 0;
             Titel = String.Empty;
             Msg = String.Empty;
+            GetError2("FatalError", out ErrorID, out Titel, out Msg);
+            Msg = string.Format(Msg, ResName);
             return;
         }
 
@@ -64,30 +90,40 @@ namespace PRIVEVEX.Noah.CommonUtil
 			ErrorID = 0;
 			Titel = String.Empty;
 			Msg = String.Empty;
+			if (!GetError2(ResID, out ErrorID, out Titel, out Msg))
+			{
+				FatalError(ResID, out ErrorID, out Titel, out Msg);
+			}
             return;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static string BuildHelpFileName(string applicationDir, string fileName = "NoahHelp")
 		{
-            return null;
+            return Path.Combine(applicationDir, fileName + ".chm");
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool LoadHelpText(HelpTextID ht)
 		{
-            return (true);
+            return LoadHelpText(ht, AppDomain.CurrentDomain.BaseDirectory);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool LoadHelpText(HelpTextID ht, string LocationToNoahInst)
 		{
-            return (true);
+            return LoadHelpText(ht, LocationToNoahInst, "NoahHelp");
 		}
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool LoadHelpText(HelpTextID ht, string LocationToNoahInst, string helpFileName)
         {
+            string helpFile = BuildHelpFileName(LocationToNoahInst, helpFileName);
+            if (!File.Exists(helpFile))
+            {
+                return (false);
+            }
+            Help.ShowHelp(null, helpFile, HelpNavigator.TopicId, ((int)ht).ToString());
             return (true);
         }
 	}

@@ -1,3 +1,4 @@
+using Microsoft.SqlServer.Server;
 using Microsoft.Win32;
 using System.Collections;
 using System.Data.SqlTypes;
@@ -46,9 +47,14 @@ namespace NOAH3DataCollector
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        [SqlFunction(FillRowMethodName = "FillRegistryRow", TableDefinition = "RegistryValueName nvarchar(256), RegistryValue nvarchar(max)")]
         public static IEnumerable GetSqlRegSettings(SqlString argument)
         {
-            return null;
+            RegistryKey instanceRoot;
+            Hashtable registryValues = new Hashtable();
+            GetInstanceRootKey(argument.Value, out instanceRoot, ref registryValues);
+            instanceRoot?.Close();
+            return registryValues;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -56,13 +62,46 @@ namespace NOAH3DataCollector
         {
             // C# requires an out parameter to be assigned on every return path.
             instanceRoot = null;
+            string instanceId;
+            using (RegistryKey instanceNames = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Microsoft SQL Server\Instance Names\SQL"))
+            {
+                instanceId = instanceNames?.GetValue(instanceName) as string;
+            }
+            if (instanceId == null)
+            {
+                return;
+            }
+            instanceRoot = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Microsoft SQL Server\" + instanceId);
+            Queue keys = new Queue();
+            keys.Enqueue(instanceRoot);
+            while (keys.Count > 0)
+            {
+                RegistryKey key = (RegistryKey)keys.Dequeue();
+                foreach (string valueName in REGISTRY_VALUES)
+                {
+                    object value = key.GetValue(valueName);
+                    if (value != null)
+                    {
+                        registryValues[valueName] = value;
+                    }
+                }
+                foreach (string subKeyName in key.GetSubKeyNames())
+                {
+                    keys.Enqueue(key.OpenSubKey(subKeyName));
+                }
+                if (key != instanceRoot)
+                {
+                    key.Close();
+                }
+            }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void FillRegistryRow(object obj, out string registryValueName, out string registryValue)
         {
-            registryValueName = null;
-            registryValue = null;
+            DictionaryEntry row = (DictionaryEntry)obj;
+            registryValueName = (string)row.Key;
+            registryValue = registryValueName == "LoginMode" ? ((LoginModes)row.Value).ToString() : row.Value.ToString();
         }
 
         
