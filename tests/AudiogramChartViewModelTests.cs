@@ -15,7 +15,14 @@ public class AudiogramChartViewModelTests
         Save(2, "other");
         Save(1, "newer");
         Save(3, "other");
-        Assert.Equal("newer", Encoding.UTF8.GetString(new AudiogramChartViewModel().LatestAudiogramActionTAudioSession200.PublicData));
+        var model = new AudiogramChartViewModel();
+        Assert.Equal("newer", Encoding.UTF8.GetString(model.LatestAudiogramActionTAudioSession200.PublicData));
+        string changed = null;
+        model.PropertyChanged += (sender, e) => changed = e.PropertyName;
+        ActionStore.Actions.Clear();
+        model.SetLatestAudiogram();
+        Assert.Null(model.LatestAudiogramActionTAudioSession200);
+        Assert.Equal(nameof(model.LatestAudiogramActionTAudioSession200), changed);
     }
 
     private static void Save(int code, string data)

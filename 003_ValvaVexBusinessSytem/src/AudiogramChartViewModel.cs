@@ -48,9 +48,7 @@ namespace ValvaVex.BusinessSytem
             }
             else
             {
-                // Writes the field directly, so no PropertyChanged is raised when no record is
-                // found.
-                _latestTAudioSession200 = null;
+                LatestAudiogramActionTAudioSession200 = null;
             }    
         }
 
