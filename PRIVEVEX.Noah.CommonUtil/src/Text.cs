@@ -54,7 +54,7 @@ namespace PRIVEVEX.Noah.CommonUtil
 		}
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static bool GetError2(string ResID, out int ErrorID, out string Titel, out string Msg)
+        private static bool TryGetError(string ResID, out int ErrorID, out string Titel, out string Msg)
         {
             ErrorID = 0;
             Titel = string.Empty;
@@ -79,7 +79,7 @@ namespace PRIVEVEX.Noah.CommonUtil
             ErrorID = 0;
             Titel = String.Empty;
             Msg = String.Empty;
-            GetError2("FatalError", out ErrorID, out Titel, out Msg);
+            TryGetError("FatalError", out ErrorID, out Titel, out Msg);
             Msg = string.Format(Msg, ResName);
             return;
         }
@@ -90,7 +90,7 @@ namespace PRIVEVEX.Noah.CommonUtil
 			ErrorID = 0;
 			Titel = String.Empty;
 			Msg = String.Empty;
-			if (!GetError2(ResID, out ErrorID, out Titel, out Msg))
+			if (!TryGetError(ResID, out ErrorID, out Titel, out Msg))
 			{
 				FatalError(ResID, out ErrorID, out Titel, out Msg);
 			}
