@@ -48,11 +48,11 @@ namespace NOAH3DataCollector
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [SqlFunction(FillRowMethodName = "FillRegistryRow", TableDefinition = "RegistryValueName nvarchar(256), RegistryValue nvarchar(max)")]
-        public static IEnumerable GetSqlRegSettings(SqlString argument)
+        public static IEnumerable GetSqlRegSettings(SqlString instanceName)
         {
             RegistryKey instanceRoot;
             Hashtable registryValues = new Hashtable();
-            GetInstanceRootKey(argument.Value, out instanceRoot, ref registryValues);
+            GetInstanceRootKey(instanceName.Value, out instanceRoot, ref registryValues);
             instanceRoot?.Close();
             return registryValues;
         }
